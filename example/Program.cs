@@ -16,16 +16,15 @@ foreach (var pair in args.Select(arg => arg.Split('=', 2)))
 }
 
 demo.Awake();
-var children = Enumerable.Range(0, 6).Select(i => demo.transform.GetChild(i).gameObject).ToList();
+var children = Enumerable.Range(0, demo.transform.childCount).Select(i => demo.transform.GetChild(i).gameObject).ToList();
 Time.deltaTime = 0.5f;
 for (int frame = 1; frame <= 3; frame++)
 {
     Time.time += Time.deltaTime;
     demo.Update();
     autoRotate.Update();
-    var rotation = demo.transform.localRotation;
     Console.WriteLine($"frame {frame}: {string.Join(" ", children.Where(c => c.activeSelf).Select(c => c.name))}");
     Console.WriteLine($"  {children[0].GetComponent<MeshRenderer>().sharedMaterial}");
-    Console.WriteLine($"  rotation {rotation}, {2 * Math.Acos(rotation.W) * 180 / Math.PI:0.##} degrees");
+    Console.WriteLine($"  rotation {demo.transform.localRotation}");
 }
 demo.OnDisable();
